@@ -50,7 +50,7 @@ namespace PelneMex
             }
         }
 
-        public SingleRegister(string addr, bool adminOnly, bool isPreserve, string regName, string[] bitNames)
+        public SingleRegister(string addr, bool adminOnly, bool isPreserve, string regName, params string[] bitNames)
         {
             m_addr = addr;
             m_value = "00";

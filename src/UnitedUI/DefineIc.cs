@@ -1,5 +1,4 @@
 using PelneMex;
-using SensorLib;
 using System.Collections.Generic;
 
 namespace UnitedUI

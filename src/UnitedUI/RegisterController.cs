@@ -22,7 +22,7 @@ namespace UnitedUI
         /// </summary>
         public override void RegistRegisters()
         {
-            m_dicReg["01"] = new PelneMex.SingleRegister("01", false, false, "", "", "", "", "CH4_EN", "CH3_EN", "CH2_EN", "CH1_EN");
+            m_dicReg["01"] = new PelneMex.SingleRegister("01", false, false, "", "", "", "", "", "CH4_EN", "CH3_EN", "CH2_EN", "CH1_EN");
             m_dicReg["05"] = new PelneMex.SingleRegister("05", true, false, "", "DC_DIFF", "SEN_TUNE_EN", "", "", "MICOM_SLEEP", "MFM_2ND_OPT_1", "MFM_2ND_OPT_0", "");
             // WR_BIT takes the lowest position, below the seven I2C_ID bits.
             m_dicReg["06"] = new PelneMex.SingleRegister("06", true, false, "", "I2C_ID_6", "I2C_ID_5", "I2C_ID_4", "I2C_ID_3", "I2C_ID_2", "I2C_ID_1", "I2C_ID_0", "WR_BIT");
