@@ -79,6 +79,7 @@ namespace UnitedUI
                         switch (Rp.Kind)
                         {
                             case Packet.Kinds.RegRead:
+                            case Packet.Kinds.RegSingleRead:
                                 DefineIc.RegControl.SetVals(Rp.RCount, Rp.RegData, Define.LoginId == Define.LoginIds.Admin);
                                 break;
                             case Packet.Kinds.RegMonTouch:
@@ -102,6 +103,28 @@ namespace UnitedUI
                                         DefineIc.MonData.SetMfmData(i, mfm, Rp.MfmData[i]);
                                     break;
                                 }
+                            case Packet.Kinds.HwReadRelayStatus:
+                                // Relays 12V, 5V, I2C, Reset, then the new-jig flag, '0'/'1' each.
+                                Define.GV.Relay.HW12V = Rp.Data[0] == '1';
+                                Define.GV.Relay.HW5V = Rp.Data[1] == '1';
+                                Define.GV.Relay.HWI2C = Rp.Data[2] == '1';
+                                Define.GV.Relay.HWReset = Rp.Data[3] == '1';
+                                Define.GV.Relay.NewJig = Rp.Data[4] == '1';
+                                break;
+                            case Packet.Kinds.HwReadJigFwVer:
+                                Define.GV.JigInfo.SetFWInfo(Rp.Data);
+                                break;
+                            case Packet.Kinds.HwReadJigLibVer:
+                                Define.GV.JigInfo.SetFWLibInfo(Rp.Data);
+                                break;
+                            case Packet.Kinds.MonReadI2cSpeed:
+                            case Packet.Kinds.MonSetI2cSpeed:
+                                Define.GV.JigInfo.SetJigI2cSpeed(Rp.Data);
+                                break;
+                            case Packet.Kinds.MonReadMonInterval:
+                            case Packet.Kinds.MonSetMonInterval:
+                                Define.GV.JigInfo.SetMonDataUpSpeed(Rp.Data);
+                                break;
                         }
 
                         // RegMon and RegMonPercent end here. Every other valid kind is also queued

@@ -1106,6 +1106,8 @@ namespace UnitedUI
             // The timer stays disabled while the queue is drained so a slow pass cannot re-enter;
             // it is enabled again at the end.
             timer_PKProc.Enabled = false;
+            // Mono's SerialPort never raises DataReceived, so there the open port is read here.
+            if (Type.GetType("Mono.Runtime") != null && serialPort.IsOpen) serialPort_DataReceived(serialPort, null);
             // 수신큐의 패킷을 분석
             PacketProcess();
 
@@ -1206,6 +1208,23 @@ namespace UnitedUI
                     case Packet.Kinds.HwReadJigLibVer:
                         string labVer = string.Format("JIG Lib. Ver. : {0}", RPK.JigLibVer);
                         SetStatusLabel(labVer, false);
+                        break;
+
+                    case Packet.Kinds.MonReadI2cSpeed:
+                    case Packet.Kinds.MonSetI2cSpeed:
+                        if (Define.GV.delDisplaySpeed != null)
+                            Define.GV.delDisplaySpeed((ushort)Define.GV.JigInfo.JigI2CSpd);
+                        break;
+
+                    case Packet.Kinds.MonReadMonInterval:
+                    case Packet.Kinds.MonSetMonInterval:
+                        if (Define.GV.delDisplayMonInterval != null)
+                            Define.GV.delDisplayMonInterval((ushort)Define.GV.JigInfo.MonDataUpSpeed);
+                        break;
+
+                    case Packet.Kinds.RegMonMfm:
+                        if (DefineIc.displayMfm != null)
+                            DefineIc.displayMfm();
                         break;
                 }
             }
