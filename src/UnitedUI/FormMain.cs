@@ -1550,7 +1550,10 @@ private void InitDgvChipId()
             {
                 // One register step is 0.025 %, so a byte of 0x28 (40) displays as 1.000 and 0xFF
                 // (255) as 6.375, the nudSensitivity maximum.
-                dgvSensitivity[c, r].Value = Convert.ToDecimal(watt) * 0.025m;
+                // Mono raises CellValueChanged even for an equal value, which would write the
+                // register back and come here again without end; .NET raises it only on a change.
+                decimal sensitivity = Convert.ToDecimal(watt) * 0.025m;
+                if (!sensitivity.Equals(dgvSensitivity[c, r].Value)) dgvSensitivity[c, r].Value = sensitivity;
             }
             catch (Exception)
             {

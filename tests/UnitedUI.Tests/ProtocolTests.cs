@@ -15,6 +15,7 @@ namespace UnitedUI.Tests
         {
             Define.LoginId = Define.LoginIds.Admin;
             DefineIc.RegControl.RegistRegisters();
+            DefineIc.PercentFilter = false;
             DefineIc.MonData.SetChEnable("0F");
             DefineIc.MonData.Clear();
             DefineIc.RpkQue.Clear();
@@ -41,7 +42,7 @@ namespace UnitedUI.Tests
             Assert.Equal("0A", DefineIc.RegControl.GetRegisterValue("47"));
             Assert.Equal("1E", DefineIc.RegControl.GetRegisterValue("3A"));
             Assert.Equal("1E", DefineIc.RegControl.OneByteVal);
-            Assert.Equal(new[] { Packet.Kinds.RegRead, Packet.Kinds.RegSingleRead }, got.Select(p => p.Kind));
+            Assert.Equal(new[] { Packet.Kinds.RegRead, Packet.Kinds.RegSingleRead }, got.Select(p => p.Kind).ToArray());
         }
 
         [Fact]
@@ -64,7 +65,7 @@ namespace UnitedUI.Tests
             Assert.Equal(65, DefineIc.MonData.GetData(8).MFMData[0].Reference);
             Assert.Equal(0f, DefineIc.MonData.GetData(8).MFMData[0].fReference);
             // Percent frames are not handed on to the UI.
-            Assert.Equal(new[] { Packet.Kinds.RegMonTouch, Packet.Kinds.RegMonMfm }, got.Select(p => p.Kind));
+            Assert.Equal(new[] { Packet.Kinds.RegMonTouch, Packet.Kinds.RegMonMfm }, got.Select(p => p.Kind).ToArray());
         }
 
         [Fact]
