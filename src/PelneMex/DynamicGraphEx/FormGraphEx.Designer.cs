@@ -33,13 +33,15 @@ namespace PelneMex.DynamicGraphEx
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormGraphEx));
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tsbtnSettings = new System.Windows.Forms.ToolStripButton();
+            this.tsbtnAutoRange = new System.Windows.Forms.ToolStripButton();
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
             // toolStrip1
             // 
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsbtnSettings});
+            this.tsbtnSettings,
+            this.tsbtnAutoRange});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(784, 25);
@@ -55,6 +57,14 @@ namespace PelneMex.DynamicGraphEx
             this.tsbtnSettings.Size = new System.Drawing.Size(23, 22);
             this.tsbtnSettings.Text = "Settings";
             this.tsbtnSettings.Click += new System.EventHandler(this.tsbtnSettings_Click);
+            // 
+            // tsbtnAutoRange
+            // 
+            this.tsbtnAutoRange.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsbtnAutoRange.Name = "tsbtnAutoRange";
+            this.tsbtnAutoRange.Size = new System.Drawing.Size(75, 22);
+            this.tsbtnAutoRange.Text = "Auto Range";
+            this.tsbtnAutoRange.Click += new System.EventHandler(this.tsbtnAutoRange_Click);
             // 
             // FormGraphEx
             // 
@@ -117,6 +127,7 @@ namespace PelneMex.DynamicGraphEx
 
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tsbtnSettings;
+        private System.Windows.Forms.ToolStripButton tsbtnAutoRange;
         public readonly string PATH_FOR_SETTINGS;
         private readonly string SETTING_FILE_NAME;
 
