@@ -1487,9 +1487,12 @@ private void InitDgvChipId()
                 }
                 else
                 {
-                    dgv.Rows[cRow].Cells[cCol + 1].Value
-                        = DefineIc.RegControl.Datas[
+                    string val = DefineIc.RegControl.Datas[
                             (string)dgv.Rows[cRow].Cells[cCol].Value].Value;
+                    // Mono raises CellValueChanged for an equal value too, whose handler selects
+                    // the cell; .NET raises it only on a change.
+                    if (!val.Equals(dgv.Rows[cRow].Cells[cCol + 1].Value))
+                        dgv.Rows[cRow].Cells[cCol + 1].Value = val;
 
                     if (++cRow == C_REGDGV_ROW_CNT)
                     {

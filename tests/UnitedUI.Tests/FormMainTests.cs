@@ -148,6 +148,15 @@ namespace UnitedUI.Tests
             Assert.Equal(1.500m, Convert.ToDecimal(Get<DataGridView>(main, "dgvSensitivity")[1, 0].Value));
             Assert.Equal("I2C Read Success.", Get<ToolStripStatusLabel>(main, "StatusLabel").Text);
 
+            // Selecting a register shows its bits and leaves its value alone.
+            DataGridViewCell reg39 = null;
+            foreach (DataGridViewRow row in grid.Rows)
+                for (int c = 0; c < grid.ColumnCount; c += 2)
+                    if ("39".Equals(row.Cells[c].Value)) reg39 = row.Cells[c + 1];
+            grid.CurrentCell = reg39;
+            Assert.Equal("3C", reg39.Value);
+            Assert.True(Get<CheckBox>(main, "chkBit5").Checked);
+
             // Bit check box 4 sets bit 4 of the selected register 01.
             grid.CurrentCell = grid[1, 0];
             Get<CheckBox>(main, "chkBit4").Checked = false;
