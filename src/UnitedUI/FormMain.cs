@@ -1514,9 +1514,11 @@ private void InitDgvChipId()
 
             try
             {
-                // Throws when nothing is selected; the catch leaves the bit boxes as they are.
-                DGV_RegToChkBox(dgv, dgv.SelectedCells[0].RowIndex,
-                    dgv.SelectedCells[0].ColumnIndex);
+                // The bit boxes follow the current cell, which ChkBoxToRegister writes to; a
+                // changed cell is only selected, not made current. Throws when there is none; the
+                // catch leaves the bit boxes as they are.
+                DGV_RegToChkBox(dgv, dgv.CurrentCell.RowIndex,
+                    dgv.CurrentCell.ColumnIndex);
             }
             catch (Exception) { }
 
@@ -1793,11 +1795,10 @@ private void InitDgvChipId()
         {
             bool[] chEn = DefineIc.MonData.ChannelEnable;
 
-            // Five rows: channels 1-4 plus the "D M" row. ChannelEnable must hold at least five
-            // entries.
+            // Five rows: channels 1-4 plus the "D M" row, whose enable is that of monitor slot 8.
             for (int ch = 0; ch < 5; ch++)
             {
-                if (!chEn[ch])
+                if (!chEn[ch == 4 ? DefineIc.ORG_DM_CH_IDX : ch])
                 {
                     this.dgvTouchStatus.Rows[ch].DefaultCellStyle.BackColor = Color.White;
                     this.dgvTouchStatus.Rows[ch].DefaultCellStyle.ForeColor = Color.Black;

@@ -162,6 +162,22 @@ namespace UnitedUI.Tests
             Get<CheckBox>(main, "chkBit4").Checked = false;
             Assert.Equal("0F", DefineIc.RegControl.GetRegisterValue("01"));
 
+            // A sensitivity sets its threshold register and leaves the current one alone.
+            Get<DataGridView>(main, "dgvSensitivity")[1, 0].Value = "2.000";
+            Assert.Equal("50", DefineIc.RegControl.GetRegisterValue("39"));
+            Assert.Equal("0F", DefineIc.RegControl.GetRegisterValue("01"));
+
+            // So does a single-register edit.
+            var one = Get<DataGridView>(main, "dgvOneRegister");
+            one.CurrentCell = one[1, 0];
+            one[0, 0].Value = "47";
+            one[1, 0].Value = "0B";
+            main.GetType().GetMethod("dgvOneRegister_CellEndEdit", C_ANY)
+                .Invoke(main, new object[] { one, new DataGridViewCellEventArgs(1, 0) });
+            Assert.Equal("0B", DefineIc.RegControl.GetRegisterValue("47"));
+            Assert.Equal("0F", DefineIc.RegControl.GetRegisterValue("01"));
+            Assert.Equal("47", one[0, 0].Value);
+
             Call(main, "GM_RegWrite_Click");
             Answer("$RWS#");
             Assert.Equal("I2C Write Success.", Get<ToolStripStatusLabel>(main, "StatusLabel").Text);
@@ -185,9 +201,10 @@ namespace UnitedUI.Tests
             Call(main, "TBar_Percent_Click");
             Call(main, "MM_Graph_Click");
 
-            Answer("$MT01#", "$MP0400000064#", "$MP04000000C8#");
+            Answer("$MT01#", "$MP0400000064#", "$MP04000000C8#", "$MP0200000032#", "$MP0200000032#");
             var grid = Get<DataGridView>(main, "dgvTouchStatus");
             Assert.Equal("1.500 %", grid[1, 0].Value);
+            Assert.Equal("0.500 %", grid[1, 4].Value);
             Assert.Equal(System.Drawing.SystemColors.HotTrack, grid.Rows[0].DefaultCellStyle.BackColor);
 
             var graph = Get<PelneMex.DynamicGraphEx.FormGraphEx>(main, "m_frmGraph");
