@@ -184,11 +184,16 @@ namespace UnitedUI.Tests
         }
 
         [Fact]
-        public void ChipIdAnswerShowsInItsCell()
+        public void ChipIdAnswerShowsAndResetEnds()
         {
             FormMain main = Login(Define.LoginIds.Engineer);
             Answer("$RC4A#");
             Assert.Equal("4A", Get<DataGridView>(main, "dgvChipID")[0, 0].Value);
+
+            RelaysOn();
+            Call(main, "GM_ChipReset_Click");
+            Answer("$RX#");
+            Assert.Equal("Chip Reset Success.", Get<ToolStripStatusLabel>(main, "StatusLabel").Text);
         }
 
         [Fact]
@@ -209,7 +214,36 @@ namespace UnitedUI.Tests
 
             var graph = Get<PelneMex.DynamicGraphEx.FormGraphEx>(main, "m_frmGraph");
             Assert.Equal(1.5, graph.ListUCGraph[0].Chart.Series[0].Points[0].YValues[0]);
+            Assert.Equal(System.Drawing.Color.DodgerBlue, graph.ListUCGraph[0].Chart.BackColor);
+
+            // The graph's settings come back when it opens again.
+            graph.ListUCGraph[0].MaximumY1 = 4;
             graph.Close();
+            Answer();
+            Call(main, "MM_Graph_Click");
+            Application.DoEvents();
+            graph = Get<PelneMex.DynamicGraphEx.FormGraphEx>(main, "m_frmGraph");
+            Assert.Equal(4, graph.ListUCGraph[0].MaximumY1);
+            graph.Close();
+        }
+
+        [Fact]
+        public void MfmWindowShowsTheStreamedValues()
+        {
+            FormMain main = Login(Define.LoginIds.Engineer);
+            RelaysOn();
+            Call(main, "MM_Mfm_Click");
+            Application.DoEvents();
+            Assert.NotNull(DefineIc.T_frmMfm);
+
+            // Reference 400 (0x190: b0=64, b1=00, b3=00) is 10 %; the DM channel shows it raw.
+            Answer("$MM00" + string.Concat(System.Linq.Enumerable.Repeat("64001100", 9)) + "#");
+            var grid = Get<DataGridView>(DefineIc.T_frmMfm, "dgvMfm");
+            Assert.Equal("10.000", grid[2, 0].Value);
+            Assert.Equal("400", grid[10, 0].Value);
+
+            DefineIc.T_frmMfm.Close();
+            Assert.Null(DefineIc.displayMfm);
         }
 
         [Fact]

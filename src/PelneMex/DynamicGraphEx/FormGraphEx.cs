@@ -110,6 +110,9 @@ namespace PelneMex.DynamicGraphEx
 
         private void FormGraph_Resize(object sender, EventArgs e)
         {
+            // Auto-scaling in InitializeComponent raises Resize before the constructor has set
+            // the grid, while the static list may still hold the charts of a closed graph.
+            if (m_colCount == 0) return;
             this.SetSizeAndLocation();
         }
 
