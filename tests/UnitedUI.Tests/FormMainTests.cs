@@ -258,6 +258,7 @@ namespace UnitedUI.Tests
             string file = Path.Combine(Application.StartupPath, "settings", "options.dat");
             Assert.Equal("Percent Filter:1", File.ReadAllText(file));
             DefineIc.PercentFilter = false;
+            File.Delete(file);
         }
     }
 }
