@@ -112,9 +112,7 @@ namespace PelneMex
         /// </summary>
         public string GetFileSaveStr()
         {
-            string str = "";
-            foreach (SingleRegister reg in m_dicReg.Values) str += reg.Addr + reg.Value;
-            return str;
+            return GetWriteStr(true).Substring(2);
         }
     }
 }
