@@ -16,7 +16,8 @@ namespace PelneMex
         public Dictionary<string, SingleRegister> Datas { get { return m_dicReg; } }
         public int TotalRegCnt { get { return m_iTotalRegCnt; } }
         /// <summary>
-        /// The value last stored by SetVals, which is the answer of a single-register read.
+        /// The value last stored by SetVals, or received for an address the map does not hold: the
+        /// answer of a single-register read.
         /// </summary>
         public string OneByteVal { get { return m_oneByteVal; } }
 
@@ -48,7 +49,7 @@ namespace PelneMex
 
         /// <summary>
         /// Stores count AAVV pairs. An admin sets every bit; other logins keep the locked bits. An
-        /// address the map does not hold is skipped.
+        /// address the map does not hold is skipped, but its value becomes OneByteVal.
         /// </summary>
         public void SetVals(int count, string data, bool isAdmin)
         {
@@ -56,7 +57,7 @@ namespace PelneMex
             {
                 string addr = data.Substring(i * 4, 2);
                 string val = data.Substring(i * 4 + 2, 2);
-                if (!HasRegister(addr)) continue;
+                if (!HasRegister(addr)) { m_oneByteVal = val; continue; }
 
                 if (isAdmin) m_dicReg[addr].ForceSetVal(val);
                 else m_dicReg[addr].SetVal(val);

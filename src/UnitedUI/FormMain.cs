@@ -1124,10 +1124,11 @@ namespace UnitedUI
             if (m_ProgressMod != ProgressMod.None)
             {
                 // Interval is 1 ms, so after roughly 300 ticks with no reply to the pending
-                // operation the port is closed. Real tick spacing is coarser than 1 ms, so the
-                // wall-clock timeout is longer.
+                // operation it ends as failed and the port is closed. Real tick spacing is coarser
+                // than 1 ms, so the wall-clock timeout is longer.
                 if (++m_iProgessCnt > C_Progess_Delay_Cnt)
                 {
+                    EndProgress(Result.FAIL);
                     DisconnectProc();
                 }
             }

@@ -126,9 +126,9 @@ namespace JigStub
                     {
                         int cnt = Convert.ToInt32(data.Substring(0, 2), 16);
                         if (data.Length != 2 + cnt * 2) throw new FormatException("count");
-                        var known = Enumerable.Range(0, cnt).Select(i => data.Substring(2 + i * 2, 2).ToUpper())
-                            .Where(a => m_dicReg.ContainsKey(a)).ToList();
-                        Send(code, known.Count.ToString("X2") + string.Concat(known.Select(a => a + m_dicReg[a].ToString("X2"))));
+                        // The chip answers any address; one the register file lacks reads 00.
+                        var addrs = Enumerable.Range(0, cnt).Select(i => data.Substring(2 + i * 2, 2).ToUpper()).ToList();
+                        Send(code, addrs.Count.ToString("X2") + string.Concat(addrs.Select(a => a + (m_dicReg.ContainsKey(a) ? m_dicReg[a] : 0).ToString("X2"))));
                         return;
                     }
                 case "RW":

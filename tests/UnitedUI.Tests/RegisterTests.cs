@@ -78,13 +78,15 @@ namespace UnitedUI.Tests
         }
 
         [Fact]
-        public void UnknownAddressesAreSkipped()
+        public void UnknownAddressesAreSkippedButTheirValueIsShown()
         {
             var rc = Make(Define.LoginIds.Admin);
-            rc.SetVals(2, "02773A10", true);
+            rc.SetVals(2, "3A100277", true);
             rc.SetVal("02", "11");
             Assert.False(rc.HasRegister("02"));
-            Assert.Equal("10", rc.OneByteVal);
+            Assert.Equal("10", rc.GetRegisterValue("3A"));
+            // A single read shows what the chip answered, for an address outside the table too.
+            Assert.Equal("77", rc.OneByteVal);
             Assert.Equal("", rc.GetRegisterName("02"));
             Assert.Equal("", rc.GetRegisterName(null));
         }
