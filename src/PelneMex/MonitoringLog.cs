@@ -7,7 +7,7 @@ namespace PelneMex
 {
     class MonitoringLog
     {
-        public string Path { get; set; } = Application.StartupPath;
+        public string Path { get; set; } = Application.StartupPath + @"\";
         public string PrefixFileName { get; set; } = "";
         public string HeaderText { get; set; } = "";
       
@@ -38,29 +38,33 @@ namespace PelneMex
 
 
             m_PrtMutex.WaitOne();
-
-            if (Directory.Exists(Path) == false)
-                Directory.CreateDirectory(Path);
-
-            // The header is written only when the file is created. Later HeaderText changes do not
-            // reach an existing file.
-            if (File.Exists(sLogFile) == false)
+            try
             {
-                fs = new FileStream(sLogFile, FileMode.CreateNew);
-                fs.Close();
+                if (Directory.Exists(Path) == false)
+                    Directory.CreateDirectory(Path);
 
+                // The header is written only when the file is created. Later HeaderText changes do
+                // not reach an existing file.
+                if (File.Exists(sLogFile) == false)
+                {
+                    fs = new FileStream(sLogFile, FileMode.CreateNew);
+                    fs.Close();
+
+                    using (StreamWriter sw = new StreamWriter(sLogFile, true))
+                    {
+                        sw.WriteLine(HeaderText);
+                    }
+                }
+            
                 using (StreamWriter sw = new StreamWriter(sLogFile, true))
                 {
-                    sw.WriteLine(HeaderText);
+                    sw.WriteLine(sMsg);
                 }
             }
-            
-            using (StreamWriter sw = new StreamWriter(sLogFile, true))
+            finally
             {
-                sw.WriteLine(sMsg);
+                m_PrtMutex.ReleaseMutex();
             }
-
-            m_PrtMutex.ReleaseMutex();
         }
     }
 }

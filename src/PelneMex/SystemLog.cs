@@ -50,26 +50,31 @@ namespace PelneMex
             sLogName = m_sPath + "\\" + Application.ProductName + "_" + String.Format("{0:D4}{1:D2}{2:D2}", t_datetime.Year, t_datetime.Month, t_datetime.Day) + ".log";
             str = sTime + msg;
 
-            // Serializes directory creation, file creation and the append across threads; if any
-            // of these throws, ReleaseMutex is skipped and the mutex stays owned by the throwing
-            // thread.
+            // Serializes directory creation, file creation and the append across threads; the
+            // mutex is released even if one of these throws.
             mLGGMutex.WaitOne();
-            if(false == Directory.Exists(m_sPath))
+            try
             {
-                Directory.CreateDirectory(m_sPath);
+                if(false == Directory.Exists(m_sPath))
+                {
+                    Directory.CreateDirectory(m_sPath);
+                }
+                // CreateNew throws if another writer created the file between the Exists check and
+                // here; the append below would create it anyway.
+                if(false == File.Exists(sLogName))
+                {
+                    FileStream sws = new FileStream(sLogName, FileMode.CreateNew);
+                    sws.Close();
+                }
+                using (StreamWriter sw = new StreamWriter(sLogName, true))
+                {
+                    sw.WriteLine(str);
+                }
             }
-            // CreateNew throws if another writer created the file between the Exists check and
-            // here; the append below would create it anyway.
-            if(false == File.Exists(sLogName))
+            finally
             {
-                FileStream sws = new FileStream(sLogName, FileMode.CreateNew);
-                sws.Close();
+                mLGGMutex.ReleaseMutex();
             }
-            using (StreamWriter sw = new StreamWriter(sLogName, true))
-            {
-                sw.WriteLine(str);
-            }
-            mLGGMutex.ReleaseMutex();
         }
 
         public static void ERROUT(string msg)
@@ -92,20 +97,26 @@ namespace PelneMex
             // Shares the .log mutex rather than the debug one, so error and normal log writes
             // exclude each other while debug writes run independently.
             mLGGMutex.WaitOne();
-            if(false == Directory.Exists(m_sPath))
+            try
             {
-                Directory.CreateDirectory(m_sPath);
+                if(false == Directory.Exists(m_sPath))
+                {
+                    Directory.CreateDirectory(m_sPath);
+                }
+                if(false == File.Exists(sErrName))
+                {
+                    FileStream sws = new FileStream(sErrName, FileMode.CreateNew);
+                    sws.Close();
+                }
+                using (StreamWriter sw = new StreamWriter(sErrName, true))
+                {
+                    sw.WriteLine(str);
+                }
             }
-            if(false == File.Exists(sErrName))
+            finally
             {
-                FileStream sws = new FileStream(sErrName, FileMode.CreateNew);
-                sws.Close();
+                mLGGMutex.ReleaseMutex();
             }
-            using (StreamWriter sw = new StreamWriter(sErrName, true))
-            {
-                sw.WriteLine(str);
-            }
-            mLGGMutex.ReleaseMutex();
         }
 
         public static void DBGOUT(string msg)
@@ -125,20 +136,26 @@ namespace PelneMex
 
             // Uses its own mutex, so a debug write never waits on a .log or .err write.
             mDBGMutex.WaitOne();
-            if(false == Directory.Exists(m_sPath))
+            try
             {
-                Directory.CreateDirectory(m_sPath);
+                if(false == Directory.Exists(m_sPath))
+                {
+                    Directory.CreateDirectory(m_sPath);
+                }
+                if(false == File.Exists(sDBGName))
+                {
+                    FileStream sws = new FileStream(sDBGName, FileMode.CreateNew);
+                    sws.Close();
+                }
+                using (StreamWriter sw = new StreamWriter(sDBGName, true))
+                {
+                    sw.WriteLine(str);
+                }
             }
-            if(false == File.Exists(sDBGName))
+            finally
             {
-                FileStream sws = new FileStream(sDBGName, FileMode.CreateNew);
-                sws.Close();
+                mDBGMutex.ReleaseMutex();
             }
-            using (StreamWriter sw = new StreamWriter(sDBGName, true))
-            {
-                sw.WriteLine(str);
-            }
-            mDBGMutex.ReleaseMutex();
         }
         #endregion functions
     }

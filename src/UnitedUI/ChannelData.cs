@@ -167,7 +167,7 @@ namespace UnitedUI
 
             // 24-bit two's complement, e.g. 0xFFFFFE -> 16777214 - 16777216 = -2.
             dVal = Convert.ToInt32(Val,16);
-            if(dVal > Math.Pow(2,23)) // +- calc
+            if(dVal >= Math.Pow(2,23)) // +- calc
             {
                 dVal = -(Math.Pow(2, 24) - dVal);
             }
@@ -199,7 +199,7 @@ namespace UnitedUI
                 return;
             }
             
-            if (dVal > Math.Pow(2, 23)) // +- calc
+            if (dVal >= Math.Pow(2, 23)) // +- calc
             {
                 dVal = -(Math.Pow(2, 24) - dVal);
             }

@@ -70,12 +70,12 @@ namespace UnitedUI
             try
             {
                 // Setting Value outside the control's 10..65535 range throws
-                // ArgumentOutOfRangeException.
+                // ArgumentOutOfRangeException; an interval below it shows the minimum.
                 nudNewValue.Value = Convert.ToDecimal(interval);
             }
             catch (Exception)
             {
-                nudNewValue.Value = 0;
+                nudNewValue.Value = nudNewValue.Minimum;
             }
         }
 

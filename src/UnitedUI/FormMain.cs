@@ -615,8 +615,8 @@ namespace UnitedUI
         {
             if (!DefineIc.T_MonMfm)
             {
-                // Opening MFM first stops touch and percent streaming, with unchecked buttons, so
-                // the stop packets are sent.
+                // Opening MFM first stops touch and both percent streams, with unchecked buttons,
+                // so the stop packets are sent.
                 if (tsmiTouch.Checked || tsbtnTouch.Checked)
                 {
                     tsmiTouch.Checked = false;
@@ -631,6 +631,12 @@ namespace UnitedUI
                     tsbtnPercent.Checked = false;
 
                     Send_Percent();
+                }
+
+                if (tsmiPercentOneChannel.Checked)
+                {
+                    tsmiPercentOneChannel.Checked = false;
+                    ProcTouchPercent(2);
                 }
 
                 // graph off
@@ -834,7 +840,7 @@ namespace UnitedUI
                 tsbtnTouch.Checked = false;
                 // Unchecking from code does not send stop packets. ProcRelay, which runs before
                 // the relays go off, is what sends them.
-                tsmiPercentOneChannel.Enabled = false;
+                tsmiPercentOneChannel.Checked = false;
 
                 
                 // display data Clear    //터치, 퍼센트 OFF 상태인 경우
@@ -1635,8 +1641,8 @@ private void InitDgvChipId()
 
                 for (int i = 0; i < 8; i++)
                 {
-                    // Checkbox index i is bit 7 - i of the register. For that reason the
-                    // RegControl calls use 7 - i.
+                    // Checkbox index i is bit i of the register, whose names and locks are kept
+                    // from bit 7 down. For that reason the RegControl calls use 7 - i.
                     m_lsBitVal[i].Enabled = DefineIc.RegControl.GetRegisterBitEnabled(addrStr, 7 - i);
 
                     if (Define.LoginId == Define.LoginIds.Admin
@@ -1723,7 +1729,7 @@ private void InitDgvChipId()
 
             using (StreamReader sr = new StreamReader(openFileDialog.FileName))
             {
-                lines = sr.ReadLine();
+                lines = sr.ReadLine() ?? "";
             }
 
             // Only the first line is read; every four characters are one address/value pair, so

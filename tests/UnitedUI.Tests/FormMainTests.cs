@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -131,6 +132,10 @@ namespace UnitedUI.Tests
                 Answer("$IR0190#", "$MR0064#");
                 Assert.Equal("400", Get<TextBox>(speed, "txtOldValue").Text);
                 Assert.Equal("100", Get<TextBox>(interval, "txtOldValue").Text);
+
+                // An interval below the dialog's range shows its minimum.
+                Answer("$MR0005#");
+                Assert.Equal(10m, Get<NumericUpDown>(interval, "nudNewValue").Value);
             }
         }
 
@@ -181,6 +186,18 @@ namespace UnitedUI.Tests
             Call(main, "GM_RegWrite_Click");
             Answer("$RWS#");
             Assert.Equal("I2C Write Success.", Get<ToolStripStatusLabel>(main, "StatusLabel").Text);
+
+            // A read that gets no answer in time ends as failed; its fail window is closed as a
+            // user would.
+            Call(main, "GM_RegRead_Click");
+            using (var ok = new System.Windows.Forms.Timer { Interval = 10 })
+            {
+                ok.Tick += (s, e) => Application.OpenForms.OfType<FormProgress>().FirstOrDefault(f => f.Modal)?.Close();
+                ok.Start();
+                for (int i = 0; i <= 300; i++) Call(main, "timer_PKProc_Tick");
+            }
+            Assert.Equal("I2C Read Fail !!", Get<ToolStripStatusLabel>(main, "StatusLabel").Text);
+            Assert.Equal("None", Get<object>(main, "m_ProgressMod").ToString());
         }
 
         [Fact]

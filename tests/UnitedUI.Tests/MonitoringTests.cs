@@ -1,3 +1,9 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using PelneMex;
 using Xunit;
 
 namespace UnitedUI.Tests
@@ -50,6 +56,39 @@ namespace UnitedUI.Tests
             var ch = new ChannelData(0);
             ch.SetPercentOneChannel("0000C8");
             Assert.Equal("2.000", ch.Percent);
+        }
+
+        [Fact]
+        public void LogsGoInsideTheirFolderAndAFailedWriteHoldsNoLock()
+        {
+            string file = Path.Combine(Application.StartupPath, "LOG_TEST.txt");
+            new MonitoringLog { PrefixFileName = "LOG_TEST" }.Print("x");
+            Assert.True(File.Exists(file));
+            File.Delete(file);
+
+            // A file where the log folder belongs makes every write throw; a writer on another
+            // thread still gets its turn.
+            string blocker = Path.GetTempFileName();
+            FieldInfo sysPath = typeof(SystemLog).GetField("m_sPath", BindingFlags.NonPublic | BindingFlags.Static);
+            object oldPath = sysPath.GetValue(null);
+            sysPath.SetValue(null, blocker);
+            SystemLog.SysLogEnabled = true;
+            try
+            {
+                var log = new MonitoringLog(blocker + Path.DirectorySeparatorChar);
+                Action[] writes = { () => log.Print("x"), () => SystemLog.LOGOUT("x"), () => SystemLog.ERROUT("x"), () => SystemLog.DBGOUT("x") };
+                foreach (Action write in writes)
+                {
+                    Assert.ThrowsAny<IOException>(write);
+                    Assert.True(Task.Run(() => Record.Exception(write)).Wait(5000));
+                }
+            }
+            finally
+            {
+                SystemLog.SysLogEnabled = false;
+                sysPath.SetValue(null, oldPath);
+                File.Delete(blocker);
+            }
         }
     }
 }

@@ -223,11 +223,11 @@ namespace PelneMex.DynamicGraphEx
 
                     try
                     {
-                        // Convert.ToInt32 rounds, and the following int division by 100 drops the
-                        // fraction. For lastVal 1234.5, min becomes 1229 and max becomes 1239,
-                        // giving an interval of 1.0.
-                        min = Convert.ToInt32((lastVal - 5) * 100) / 100;
-                        max = Convert.ToInt32((lastVal + 5) * 100) / 100;
+                        // Convert.ToInt32 rounds to whole hundredths, and the division by 100.0
+                        // keeps them. For lastVal 1234.5, min becomes 1229.5 and max becomes
+                        // 1239.5, giving an interval of 1.0.
+                        min = Convert.ToInt32((lastVal - 5) * 100) / 100.0;
+                        max = Convert.ToInt32((lastVal + 5) * 100) / 100.0;
 
                         interval = (max - min) / 10.0;
                     }
@@ -263,6 +263,7 @@ namespace PelneMex.DynamicGraphEx
             FormGraphOptionEx frmSet = new FormGraphOptionEx(this, m_useSecondaryYAxis);
 
             frmSet.ShowDialog();
+            frmSet.Dispose();
         }
 
         public void UpdateGraph(int index, bool touch, double value, double value2, double value3)
