@@ -99,7 +99,7 @@ namespace UnitedUI
                                 {
                                     int mfm = Rp.MfmNo;
                                     // One MFM packet carries one MFM index for all 9 channels.
-                                    for (int i = 0; i < 9; i++)
+                                    for (int i = 0; i < DefineIc.MAX_CH_CNT; i++)
                                         DefineIc.MonData.SetMfmData(i, mfm, Rp.MfmData[i]);
                                     break;
                                 }

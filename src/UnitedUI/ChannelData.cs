@@ -104,11 +104,11 @@ namespace UnitedUI
         {
             m_iChannel = ch;
             Clear();
-            for (int i = 0; i < 13; i++)
+            for (int i = 0; i < DefineIc.MAX_MFM_CNT; i++)
             {
                 m_MfmData.Add(new CMfmData());
                 // Channel 8 is the DM channel. Its MFM entries keep only the raw reference.
-                if (m_iChannel == 8)
+                if (m_iChannel == DefineIc.ORG_DM_CH_IDX)
                     m_MfmData[i].DMFlag = true;
             }
 
@@ -143,10 +143,10 @@ namespace UnitedUI
             m_dSumPercent = 0;
             m_dAvgPercent = 0;
 
-            for (int i = 0; i < 13; i++)
+            for (int i = 0; i < DefineIc.MAX_MFM_CNT; i++)
             {
                 m_MfmData[i].Clear();
-                if (m_iChannel == 8)
+                if (m_iChannel == DefineIc.ORG_DM_CH_IDX)
                     m_MfmData[i].DMFlag = true;
             }
         }
@@ -282,7 +282,7 @@ namespace UnitedUI
             {
                 // Channel 8 writes the raw integer reference; the others write the scaled value to
                 // three decimals.
-                if (m_iChannel == 8)
+                if (m_iChannel == DefineIc.ORG_DM_CH_IDX)
                     Str += $" {MFMData[i].Reference}";
                 else Str += $" {MFMData[i].fReference:F3}";
             }

@@ -559,10 +559,10 @@ namespace UnitedUI
             // window stops displaying.
             if (m_frmGraph == null)
             {
-                uint gCH = 5;
+                uint gCH = DefineIc.MAX_DISPLAY_CH_CNT;
                 // The graph has five series: four channels plus the "D M" row used in
                 // DisplayTouchPercent.
-                m_frmGraph = new PelneMex.DynamicGraphEx.FormGraphEx(gCH, "PERCENT", 4, false, true, 2, "percent_graph.dat", false, 3);
+                m_frmGraph = new PelneMex.DynamicGraphEx.FormGraphEx(gCH, "PERCENT", DefineIc.DISPLAY_DM_CH_IDX, false, true, 2, "percent_graph.dat", false, 3);
 
                 for (int i = 0; i < gCH; i++)
                 {
@@ -1419,10 +1419,10 @@ private void InitDgvChipId()
         //touch 와 % 출력값 초기화
         public void InitDgvTouchPercent()
         {
-            this.dgvTouchStatus.RowCount = 5;
+            this.dgvTouchStatus.RowCount = DefineIc.MAX_DISPLAY_CH_CNT;
             for (int i = 0; i < this.dgvTouchStatus.Rows.Count; i++)
             {
-                if (i == 4)
+                if (i == DefineIc.DISPLAY_DM_CH_IDX)
                 {
                     this.dgvTouchStatus[0, i].Value = "D M";
                 }
@@ -1448,7 +1448,7 @@ private void InitDgvChipId()
             int cRow = 0;
             for (int i = 0; i < C_REGDGV_ROW_CNT; i++)
             {
-                for (int j = 0; j < 5; j++)
+                for (int j = 0; j < C_REGDGV_COL_CNT; j++)
                 {
                     this.dgvRegister.Rows[i].Cells[j].Value = "";
                 }
@@ -1803,9 +1803,9 @@ private void InitDgvChipId()
             bool[] chEn = DefineIc.MonData.ChannelEnable;
 
             // Five rows: channels 1-4 plus the "D M" row, whose enable is that of monitor slot 8.
-            for (int ch = 0; ch < 5; ch++)
+            for (int ch = 0; ch < DefineIc.MAX_DISPLAY_CH_CNT; ch++)
             {
-                if (!chEn[ch == 4 ? DefineIc.ORG_DM_CH_IDX : ch])
+                if (!chEn[ch == DefineIc.DISPLAY_DM_CH_IDX ? DefineIc.ORG_DM_CH_IDX : ch])
                 {
                     this.dgvTouchStatus.Rows[ch].DefaultCellStyle.BackColor = Color.White;
                     this.dgvTouchStatus.Rows[ch].DefaultCellStyle.ForeColor = Color.Black;
@@ -1816,9 +1816,9 @@ private void InitDgvChipId()
                 ChannelData ch_data = DefineIc.MonData.GetData(ch);
                 // Grid row 4 is the "D M" row, whose data comes from monitor slot 8 rather than
                 // slot 4.
-                if (ch == 4)
+                if (ch == DefineIc.DISPLAY_DM_CH_IDX)
                 {
-                    ch_data = DefineIc.MonData.GetData(8);
+                    ch_data = DefineIc.MonData.GetData(DefineIc.ORG_DM_CH_IDX);
                 }
                 else
                 {
@@ -1858,7 +1858,7 @@ private void InitDgvChipId()
                     // matching ReleaseMutex below, or the next call blocks.
                     m_TDMutex.WaitOne();
                     //dm chennel 임계값 구하지 x, 화면 표시 x
-                    if (ch == 4)
+                    if (ch == DefineIc.DISPLAY_DM_CH_IDX)
                     {
                         m_frmGraph.UpdateGraph(ch, ch_data.Touch, ch_data.DAvgPercent, 0);
                     }
@@ -1881,7 +1881,7 @@ private void InitDgvChipId()
         //레지스터 값을 읽어서 Chip ID cell로 표시
         private void CheckChipID()
         {
-            string str = DefineIc.RegControl.GetRegisterValue("06");
+            string str = DefineIc.RegControl.GetRegisterValue(DefineIc.REG_ADDR_CHIP_ID);
             // The chip ID follows register 06 in the register table; the grid is redrawn only when
             // it differs.
             if (str != DefineIc.T_ChipID)

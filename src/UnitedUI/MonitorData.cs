@@ -14,7 +14,7 @@ namespace UnitedUI
     class MonitorData
     {
         public bool[] ChannelEnable { get { return m_baChEnable; } }
-        bool[] m_baChEnable = new bool[9];
+        bool[] m_baChEnable = new bool[DefineIc.MAX_CH_CNT];
 
         List<ChannelData> m_listChannelData = new List<ChannelData>();
 
@@ -23,8 +23,8 @@ namespace UnitedUI
         /// <summary>
         /// Only slots 0..4 are created in the constructor, and only those slots are printed to.
         /// </summary>
-        PelneMex.MonitoringLog[] m_mfmLog = new MonitoringLog[9];
-        PelneMex.MonitoringLog[] m_percentLog = new MonitoringLog[9];
+        PelneMex.MonitoringLog[] m_mfmLog = new MonitoringLog[DefineIc.MAX_CH_CNT];
+        PelneMex.MonitoringLog[] m_percentLog = new MonitoringLog[DefineIc.MAX_CH_CNT];
         PelneMex.MonitoringLog m_touchLog = new MonitoringLog();
         /// <summary>
         /// Maps a channel code to an index, e.g. "0400" -&gt; 0, "0200" -&gt; 8.
@@ -48,7 +48,7 @@ namespace UnitedUI
             m_touchLog.Path = Application.StartupPath + @"\log\touch\";
             m_touchLog.PrefixFileName = "TOUCH_OUTPUT";
 
-            for (int i = 0; i < 9; i++) {
+            for (int i = 0; i < DefineIc.MAX_CH_CNT; i++) {
                 m_listChannelData.Add(new ChannelData(i));
                 m_baChEnable[i] = true;
             }
@@ -56,7 +56,7 @@ namespace UnitedUI
 
 
             // The touch header gets CH_1..CH_4, matching the four columns SetTouch writes.
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < DefineIc.MAX_DISPLAY_CH_CNT; i++)
             {
                 m_mfmLog[i] = new MonitoringLog();
                 m_percentLog[i] = new MonitoringLog();
@@ -64,7 +64,7 @@ namespace UnitedUI
                 m_mfmLog[i].Path = Application.StartupPath + @"\log\mfm\";
                 m_percentLog[i].Path = Application.StartupPath + @"\log\percent\";
 
-                if (i == 4)
+                if (i == DefineIc.DISPLAY_DM_CH_IDX)
                 {
                     m_mfmLog[i].PrefixFileName = string.Format($"MFM_DATA_CH_DM");
                     m_percentLog[i].PrefixFileName = string.Format($"PERCENT_CH_DM");
@@ -89,18 +89,18 @@ namespace UnitedUI
 
         public void Clear()
         {
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < DefineIc.MAX_CH_CNT; i++)
             {
                 m_listChannelData[i].Clear();
             }
 
             // Channel 8 must stay enabled so getChannel always has a target.
-            m_baChEnable[8] = true;
+            m_baChEnable[DefineIc.ORG_DM_CH_IDX] = true;
         }
 
         public void ClearTouch()
         {
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < DefineIc.MAX_CH_CNT; i++)
             {
                 m_listChannelData[i].ClearTouch();
             }
@@ -108,7 +108,7 @@ namespace UnitedUI
 
         public void ClearPercent()
         {
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < DefineIc.MAX_CH_CNT; i++)
             {
                 m_listChannelData[i].ClearPercent();
             }
@@ -127,7 +127,7 @@ namespace UnitedUI
                     return;
 
                 // Channels 4..7 are ignored.
-                if (i < 4 || i == 8)
+                if (i < 4 || i == DefineIc.ORG_DM_CH_IDX)
                 {
                     m_listChannelData[i].SetPercent(rp.Percent);
 
@@ -137,7 +137,7 @@ namespace UnitedUI
                             m_percentLog[i].Print(m_listChannelData[i].Percent);
 
                         else
-                            m_percentLog[4].Print(m_listChannelData[8].Percent);
+                            m_percentLog[DefineIc.DISPLAY_DM_CH_IDX].Print(m_listChannelData[DefineIc.ORG_DM_CH_IDX].Percent);
                     }
 
                 }
@@ -151,7 +151,7 @@ namespace UnitedUI
             if (i == -1)
                 return;
 
-            if (i < 4 || i == 8)
+            if (i < 4 || i == DefineIc.ORG_DM_CH_IDX)
             {
                 m_listChannelData[i].SetPercentOneChannel(rp.Percent);
             }
@@ -189,7 +189,7 @@ namespace UnitedUI
 
             PelneMex.Function.IntToBinArr(Convert.ToInt16(Val, 16), m_baChEnable);
             // Index 8 is forced on whatever the mask says.
-            m_baChEnable[8] = true;
+            m_baChEnable[DefineIc.ORG_DM_CH_IDX] = true;
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace UnitedUI
             while (!m_baChEnable[next])
             {
                 next--;
-                if (next == -1) { next = 8; }
+                if (next == -1) { next = DefineIc.ORG_DM_CH_IDX; }
                 // Stops after a full wrap when no entry is enabled.
                 if (next == Idx) break;
             }
@@ -220,7 +220,7 @@ namespace UnitedUI
         public void SetMfmData(int ch, int mfm, string Val)
         {
 
-            if (ch < 4 || ch == 8)
+            if (ch < 4 || ch == DefineIc.ORG_DM_CH_IDX)
             {
 
                 m_listChannelData[ch].SetMfm(mfm, Val);
@@ -237,7 +237,7 @@ namespace UnitedUI
                     else
                     {
                         if (mfm == 12)
-                            m_mfmLog[4].Print(m_listChannelData[8].GetMfmDataString());
+                            m_mfmLog[DefineIc.DISPLAY_DM_CH_IDX].Print(m_listChannelData[DefineIc.ORG_DM_CH_IDX].GetMfmDataString());
                     }
                 }
             }
