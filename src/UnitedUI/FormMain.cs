@@ -1516,7 +1516,7 @@ private void InitDgvChipId()
             {
                 this.dgvOneRegister[1, 0].Value
                        = DefineIc.RegControl.Datas[
-                           (string)this.dgvOneRegister[0, 0].Value.ToString()].Value;
+                           this.dgvOneRegister[0, 0].Value.ToString()].Value;
             }
 
             try
@@ -1592,9 +1592,8 @@ private void InitDgvChipId()
                 // Used only as a hex check; a value that is not hex becomes "00".
                 Convert.ToInt16(str, 16);
             }
-            catch (FormatException err)
+            catch (FormatException)
             {
-                 err.Message.ToString();
                  str = "00";
             }
 
@@ -1967,7 +1966,7 @@ private void InitDgvChipId()
                 }
                 finally
                 {
-                    dgv[e.ColumnIndex, e.RowIndex].Value = str.ToString();
+                    dgv[e.ColumnIndex, e.RowIndex].Value = str;
                 }
             }
         }
@@ -2334,7 +2333,7 @@ private void InitDgvChipId()
                     {
                         string set0 = settings[0];
                         string[] vals = set0.Split(':');
-                        DefineIc.PercentFilter = (vals[1] == "1") ? true : false;
+                        DefineIc.PercentFilter = vals[1] == "1";
                     }
                 }
             }
@@ -2438,7 +2437,7 @@ private void InitDgvChipId()
                 {
                     dgvRegister.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected = true;
                     // The address string is read but not used.
-                    string s = (string)dgvRegister.Rows[e.RowIndex].Cells[e.ColumnIndex - 1].Value.ToString();
+                    string s = dgvRegister.Rows[e.RowIndex].Cells[e.ColumnIndex - 1].Value.ToString();
                 }
 
                 DisplayRegInfo(dgvRegister, e.RowIndex, e.ColumnIndex);
@@ -2469,7 +2468,7 @@ private void InitDgvChipId()
             }
             finally
             {
-                dgvOneRegister[colIndex, 0].Value = str.ToString();
+                dgvOneRegister[colIndex, 0].Value = str;
 
                 //addr & value 값이 둘다있을때
                 if (colIndex == 1 && dgvOneRegister[0, 0].Value != null

@@ -66,14 +66,14 @@ namespace UnitedUI
 
                 if (i == DefineIc.DISPLAY_DM_CH_IDX)
                 {
-                    m_mfmLog[i].PrefixFileName = string.Format($"MFM_DATA_CH_DM");
-                    m_percentLog[i].PrefixFileName = string.Format($"PERCENT_CH_DM");
+                    m_mfmLog[i].PrefixFileName = "MFM_DATA_CH_DM";
+                    m_percentLog[i].PrefixFileName = "PERCENT_CH_DM";
                 }
                 else
                 {
                     m_touchLog.HeaderText += $" CH_{i + 1}";
-                    m_mfmLog[i].PrefixFileName = string.Format($"MFM_DATA_CH_{i + 1}");
-                    m_percentLog[i].PrefixFileName = string.Format($"PERCENT_CH_{i + 1}");
+                    m_mfmLog[i].PrefixFileName = $"MFM_DATA_CH_{i + 1}";
+                    m_percentLog[i].PrefixFileName = $"PERCENT_CH_{i + 1}";
                 }
 
                 // LoginId is read once here but per row in GetMfmDataString. Both must agree for

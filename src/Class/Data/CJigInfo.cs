@@ -157,7 +157,7 @@ namespace Class.Data
             m_sMakeDate = "";
             m_sFWTargetIC = "";
             // Chip ID defaults to 88 rather than 0 after Clear.
-            m_iChipID = (byte)88;
+            m_iChipID = 88;
             m_iMonDataUpSpeed = 0;
             m_bNewJig = false;
 

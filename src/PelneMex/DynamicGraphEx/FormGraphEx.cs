@@ -25,12 +25,12 @@ namespace PelneMex.DynamicGraphEx
             // Rows round the square root and columns take its ceiling, so the two differ by at
             // most one. For 10 charts, √10 ≈ 3.16 gives 3 rows by 4 columns; for the cap of 42,
             // √42 ≈ 6.48 gives 6 by 7.
-            this.m_rowCount = (int)Math.Round(Math.Sqrt((double)controlCount));
-            this.m_colCount = (int)Math.Ceiling(Math.Sqrt((double)controlCount));
+            this.m_rowCount = (int)Math.Round(Math.Sqrt(controlCount));
+            this.m_colCount = (int)Math.Ceiling(Math.Sqrt(controlCount));
             // The list is static, so every FormGraphEx instance shares it. Clearing it here also
             // empties the charts of any other open instance.
             m_listUCGraph.Clear();
-            for (int i = 0; i < (int)controlCount; i++)
+            for (int i = 0; i < controlCount; i++)
             {
                 if (i == dummyChannelIndex)
                 {
@@ -268,17 +268,15 @@ namespace PelneMex.DynamicGraphEx
 
         public void UpdateGraph(int index, bool touch, double value, double value2, double value3)
         {
-            const bool ON = true;
             if (-1 < index && index < m_listUCGraph.Count)
             {
-                string strTouch = "";
-                // touch == !ON is the false case. The bool overloads only recolour the chart, and
-                // they always clear the touch label text.
-                if (touch == !ON)
+                // The bool overloads only recolour the chart, and they always clear the touch
+                // label text.
+                if (!touch)
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.White;
                 }
-                else if (touch == ON)
+                else
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.DodgerBlue;
                 }
@@ -295,7 +293,7 @@ namespace PelneMex.DynamicGraphEx
                 m_listUCGraph[index].Chart.Series[1].Points.Add(value2);
                 m_listUCGraph[index].Chart.Series[2].Points.Add(value3);
 
-                m_listUCGraph[index].LblTouch.Text = strTouch;
+                m_listUCGraph[index].LblTouch.Text = "";
                 m_listUCGraph[index].LblValue1.Text = value.ToString();
                 m_listUCGraph[index].LblValue2.Text = value2.ToString();
                 // This overload always shows three decimals. The int overload below uses
@@ -306,15 +304,13 @@ namespace PelneMex.DynamicGraphEx
 
         public void UpdateGraph(int index, bool touch, int value, int value2, double value3)
         {
-            const bool ON = true;
             if (-1 < index && index < m_listUCGraph.Count)
             {
-                string strTouch = "";
-                if (touch == !ON)
+                if (!touch)
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.White;
                 }
-                else if (touch == ON)
+                else
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.DodgerBlue;
                 }
@@ -328,7 +324,7 @@ namespace PelneMex.DynamicGraphEx
                 m_listUCGraph[index].Chart.Series[1].Points.Add(value2);
                 m_listUCGraph[index].Chart.Series[2].Points.Add(value3);
 
-                m_listUCGraph[index].LblTouch.Text = strTouch;
+                m_listUCGraph[index].LblTouch.Text = "";
                 m_listUCGraph[index].LblValue1.Text = value.ToString();
                 m_listUCGraph[index].LblValue2.Text = value2.ToString();
                 m_listUCGraph[index].LblValue3.Text = value3.ToString("F" + m_decimalPlaces.ToString()) + " %";
@@ -337,15 +333,13 @@ namespace PelneMex.DynamicGraphEx
 
         public void UpdateGraph(int index, bool touch, double value, double value2)
         {
-            const bool ON = true;
             if (-1 < index && index < m_listUCGraph.Count)
             {
-                string strTouch = "";
-                if (touch == !ON)
+                if (!touch)
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.White;
                 }
-                else if (touch == ON)
+                else
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.DodgerBlue;
                 }
@@ -357,7 +351,7 @@ namespace PelneMex.DynamicGraphEx
                 m_listUCGraph[index].Chart.Series[0].Points.Add(value);
                 m_listUCGraph[index].Chart.Series[1].Points.Add(value2);
 
-                m_listUCGraph[index].LblTouch.Text = strTouch;
+                m_listUCGraph[index].LblTouch.Text = "";
                 m_listUCGraph[index].LblValue1.Text = value.ToString("F" + m_decimalPlaces.ToString()) + " %";
                 m_listUCGraph[index].LblValue2.Text = value2.ToString("F" + m_decimalPlaces.ToString()) + " %";
             }
@@ -365,15 +359,13 @@ namespace PelneMex.DynamicGraphEx
 
         public void UpdateGraph(int index, bool touch, int value, double value2)
         {
-            const bool ON = true;
             if (-1 < index && index < m_listUCGraph.Count)
             {
-                string strTouch = "";
-                if (touch == !ON)
+                if (!touch)
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.White;
                 }
-                else if (touch == ON)
+                else
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.DodgerBlue;
                 }
@@ -385,7 +377,7 @@ namespace PelneMex.DynamicGraphEx
                 m_listUCGraph[index].Chart.Series[0].Points.Add(value);
                 m_listUCGraph[index].Chart.Series[1].Points.Add(value2);
 
-                m_listUCGraph[index].LblTouch.Text = strTouch;
+                m_listUCGraph[index].LblTouch.Text = "";
                 m_listUCGraph[index].LblValue1.Text = value.ToString();
                 m_listUCGraph[index].LblValue2.Text = value2.ToString("F3") + " %";
             }
@@ -393,15 +385,13 @@ namespace PelneMex.DynamicGraphEx
 
         public void UpdateGraph(int index, bool touch, int value, int value2)
         {
-            const bool ON = true;
             if (-1 < index && index < m_listUCGraph.Count)
             {
-                string strTouch = "";
-                if (touch == !ON)
+                if (!touch)
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.White;
                 }
-                else if (touch == ON)
+                else
                 {
                     m_listUCGraph[index].Chart.BackColor = Color.DodgerBlue;
                 }
@@ -413,7 +403,7 @@ namespace PelneMex.DynamicGraphEx
                 m_listUCGraph[index].Chart.Series[0].Points.Add(value);
                 m_listUCGraph[index].Chart.Series[1].Points.Add(value2);
 
-                m_listUCGraph[index].LblTouch.Text = strTouch;
+                m_listUCGraph[index].LblTouch.Text = "";
                 m_listUCGraph[index].LblValue1.Text = value.ToString();
                 m_listUCGraph[index].LblValue2.Text = value2.ToString();
             }
