@@ -1002,10 +1002,10 @@ namespace UnitedUI
             RegData += 0x3C.ToString("X2");
 
             //1읽기, 47 sense loop, 39,3a,3b,3c 각채널 감도 읽기
-            string PKStr = RCount.ToString("X2") + RegData;
-            string PKStr1 = Packet.GetSendPacketString(Packet.Kinds.RegReadBaseInfo, PKStr);
+            string readStr = RCount.ToString("X2") + RegData;
+            string PKStr = Packet.GetSendPacketString(Packet.Kinds.RegReadBaseInfo, readStr);
 
-            if (!SendData(PKStr1))
+            if (!SendData(PKStr))
                 SystemLog.ERROUT("[Packet Send Fail] [Base Info packet]");
         }
 
@@ -1198,9 +1198,9 @@ namespace UnitedUI
                         break;
 
                     case Packet.Kinds.HwReadJigFwVer:
-                        string firmwareIs = string.Format("[{0} : {1} : {2}]"
+                        string firmwareInfo = string.Format("[{0} : {1} : {2}]"
                             , RPK.FWTargetIC, RPK.FWVersion, RPK.FWMakeDate);
-                        SetStatusLabel(firmwareIs, false);
+                        SetStatusLabel(firmwareInfo, false);
                         break;
 
                     case Packet.Kinds.RegSingleRead:
@@ -1213,8 +1213,8 @@ namespace UnitedUI
                         break;
 
                     case Packet.Kinds.HwReadJigLibVer:
-                        string labVer = string.Format("JIG Lib. Ver. : {0}", RPK.JigLibVer);
-                        SetStatusLabel(labVer, false);
+                        string libVer = string.Format("JIG Lib. Ver. : {0}", RPK.JigLibVer);
+                        SetStatusLabel(libVer, false);
                         break;
 
                     case Packet.Kinds.MonReadI2cSpeed:
@@ -1551,7 +1551,7 @@ private void InitDgvChipId()
         private void BitsToSensitivity(string regAddr)
         {
             string hex = DefineIc.RegControl.GetRegisterValue(regAddr);
-            byte watt = Convert.ToByte(hex, 16);
+            byte regVal = Convert.ToByte(hex, 16);
             // Reverses the address offset: "3A" -> 58 - 56 = 2, so the value lands in grid row 1
             // (channel 2).
             int i = Convert.ToInt32(regAddr, 16) - 56;
@@ -1564,7 +1564,7 @@ private void InitDgvChipId()
                 // (255) as 6.375, the nudSensitivity maximum.
                 // Mono raises CellValueChanged even for an equal value, which would write the
                 // register back and come here again without end; .NET raises it only on a change.
-                decimal sensitivity = Convert.ToDecimal(watt) * 0.025m;
+                decimal sensitivity = Convert.ToDecimal(regVal) * 0.025m;
                 if (!sensitivity.Equals(dgvSensitivity[c, r].Value)) dgvSensitivity[c, r].Value = sensitivity;
             }
             catch (Exception)
@@ -2224,13 +2224,13 @@ private void InitDgvChipId()
             {
                 try
                 {
-                    decimal watt = Convert.ToDecimal(dgvSensitivity[e.ColumnIndex, e.RowIndex].Value);
+                    decimal sensitivity = Convert.ToDecimal(dgvSensitivity[e.ColumnIndex, e.RowIndex].Value);
                     // Rounds the typed percent to the nearest 0.025 step: 1.010 -> 40.4 -> 40 ->
                     // 1.000. Input above 6.375 or below zero makes ToByte throw and the cell falls
                     // back to 0.000.
-                    byte hexVal = Convert.ToByte(watt / 0.025m);
-                    watt = Convert.ToDecimal(hexVal) * 0.025m;
-                    dgvSensitivity[e.ColumnIndex, e.RowIndex].Value = watt.ToString("F3");
+                    byte hexVal = Convert.ToByte(sensitivity / 0.025m);
+                    sensitivity = Convert.ToDecimal(hexVal) * 0.025m;
+                    dgvSensitivity[e.ColumnIndex, e.RowIndex].Value = sensitivity.ToString("F3");
                 }
                 catch (Exception)
                 {
@@ -2266,21 +2266,21 @@ private void InitDgvChipId()
                 int ch = e.RowIndex + 1;
                 int r = e.RowIndex;
                 int c = 1;
-                decimal watt = 0;
+                decimal sensitivity = 0;
 
                 try
                 {
-                    watt = Convert.ToDecimal(dgvSensitivity[c, r].Value);
+                    sensitivity = Convert.ToDecimal(dgvSensitivity[c, r].Value);
                 }
                 catch (Exception)
                 {
-                    watt = 0;
+                    sensitivity = 0;
                 }
 
                 // Same channel-to-address rule as DisplayRegHexToSelection: row 0 -> channel 1 ->
                 // "39".
                 string cmd = (ch + 56).ToString("X2");
-                SensitivityToRegVal(watt, cmd);
+                SensitivityToRegVal(sensitivity, cmd);
             }
             catch (Exception) { }
         }
@@ -2298,8 +2298,8 @@ private void InitDgvChipId()
                 int c = 1;
                 try
                 {
-                    decimal watt = Convert.ToDecimal(dgvSensitivity[c, r].Value);
-                    nudSensitivity.Value = watt;
+                    decimal sensitivity = Convert.ToDecimal(dgvSensitivity[c, r].Value);
+                    nudSensitivity.Value = sensitivity;
                 }
                 catch (Exception)
                 {
@@ -2352,7 +2352,7 @@ private void InitDgvChipId()
             NumericUpDown nud = sender as NumericUpDown;
             if (nud != null)
             {
-                SetNudValAsSensitivityUint(nud);
+                SetNudValAsSensitivityUnit(nud);
                 SetSensitivties();
             }
         }
@@ -2368,7 +2368,7 @@ private void InitDgvChipId()
         }
 
         //nurmeic value 0.025의 배수처럼 변환해줌
-        private static void SetNudValAsSensitivityUint(NumericUpDown nud)
+        private static void SetNudValAsSensitivityUnit(NumericUpDown nud)
         {
             try
             {
@@ -2376,8 +2376,8 @@ private void InitDgvChipId()
                 // nud.Value here raises ValueChanged again, but the second pass yields the same
                 // value and the control does not raise the event when the value does not change.
                 byte val = Convert.ToByte(nud.Value / 0.025m);
-                decimal watt = Convert.ToDecimal(val) * 0.025m;
-                nud.Value = watt;
+                decimal sensitivity = Convert.ToDecimal(val) * 0.025m;
+                nud.Value = sensitivity;
             }
             catch (Exception)
             {
