@@ -7,7 +7,7 @@ namespace Class
     {
         public delegate void DelDisplaySpeed(ushort speed);
         public delegate void DelDisplayChipId(string chipId);
-        public delegate void DelDisplayMonInverval(ushort speed);
+        public delegate void DelDisplayMonInverval(ushort interval);
 
         public Class.Data.CRelay Relay = new Class.Data.CRelay();
         public Class.Data.CJigInfo JigInfo = new Class.Data.CJigInfo();

@@ -84,17 +84,17 @@ namespace UnitedUI
             this.Close();
         }
 
-        private void FormChangei2cSpeed_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormChangeMonInterval_FormClosing(object sender, FormClosingEventArgs e)
         {
             DefineIc.FrmChangeMonInterval = null;
         }
 
-        private void nudNewI2cSpeed_Enter(object sender, EventArgs e)
+        private void nudNewValue_Enter(object sender, EventArgs e)
         {
             DefineIc.T_frmMain.NudSelectAll(sender);
         }
 
-        private void nudNewI2cSpeed_MouseDown(object sender, MouseEventArgs e)
+        private void nudNewValue_MouseDown(object sender, MouseEventArgs e)
         {
             DefineIc.T_frmMain.NudSelectAll(sender);
         }
