@@ -81,8 +81,6 @@ namespace UnitedUI
             m_dicReg["5C"] = new PelneMex.SingleRegister("5C", true, false, "", "FTCR3_MD_OPT", "FTCR2_MD_OPT", "FTCR1_MD_OPT", "FTTPR_MD_OPT", "FTCR3_START_OPT", "FTCR2_START_OPT", "FTCR1_START_OPT", "FTTPR_START_OPT");
             m_dicReg["5D"] = new PelneMex.SingleRegister("5D", true, false, "", "FT_STATE_2", "FT_STATE_1", "FT_STATE_0", "FTCR23_RESULT_BIT", "FTCR3_RESULT_BIT", "FTCR2_RESULT_BIT", "FTCR1_RESULT_BIT", "FTTPR_RESULT_BIT");
             m_dicReg["5E"] = new PelneMex.SingleRegister("5E", true, false, "", "FTCSP_CNT_MIN_OPT_7", "FTCSP_CNT_MIN_OPT_6", "FTCSP_CNT_MIN_OPT_5", "FTCSP_CNT_MIN_OPT_4", "FTCSP_CNT_MIN_OPT_3", "FTCSP_CNT_MIN_OPT_2", "FTCSP_CNT_MIN_OPT_1", "FTCSP_CNT_MIN_OPT_0");
-            // JITT_NUM is numbered 8 down to 1 instead of 7 down to 0, so the name suffix is one
-            // higher than the bit position.
             m_dicReg["5F"] = new PelneMex.SingleRegister("5F", true, false, "", "FTCSP_CNT_MAX_OPT_7", "FTCSP_CNT_MAX_OPT_6", "FTCSP_CNT_MAX_OPT_5", "FTCSP_CNT_MAX_OPT_4", "FTCSP_CNT_MAX_OPT_3", "FTCSP_CNT_MAX_OPT_2", "FTCSP_CNT_MAX_OPT_1", "FTCSP_CNT_MAX_OPT_0");
             m_dicReg["60"] = new PelneMex.SingleRegister("60", true, false, "", "FTRNDP_CNT_MIN_OPT_7", "FTRNDP_CNT_MIN_OPT_6", "FTRNDP_CNT_MIN_OPT_5", "FTRNDP_CNT_MIN_OPT_4", "FTRNDP_CNT_MIN_OPT_3", "FTRNDP_CNT_MIN_OPT_2", "FTRNDP_CNT_MIN_OPT_1", "FTRNDP_CNT_MIN_OPT_0");
             m_dicReg["61"] = new PelneMex.SingleRegister("61", true, false, "", "FTRNDP_CNT_MAX_OPT_7", "FTRNDP_CNT_MAX_OPT_6", "FTRNDP_CNT_MAX_OPT_5", "FTRNDP_CNT_MAX_OPT_4", "FTRNDP_CNT_MAX_OPT_3", "FTRNDP_CNT_MAX_OPT_2", "FTRNDP_CNT_MAX_OPT_1", "FTRNDP_CNT_MAX_OPT_0");
@@ -93,6 +91,8 @@ namespace UnitedUI
             m_dicReg["66"] = new PelneMex.SingleRegister("66", true, false, "", "", "", "TCLK_OUT_MODE_1", "TCLK_OUT_MODE_0", "TCLK_DIV_OPT_1", "TCLK_DIV_OPT_0", "TCLK_OUT_SEL", "TCLK_OUT_EN");
             m_dicReg["67"] = new PelneMex.SingleRegister("67", true, false, "", "TSCLK_MFM_SEL_3", "TSCLK_MFM_SEL_2", "TSCLK_MFM_SEL_1", "TSCLK_MFM_SEL_0", "TSCLK_CH_SEL_3", "TSCLK_CH_SEL_2", "TSCLK_CH_SEL_1", "TSCLK_CH_SEL_0");
             m_dicReg["68"] = new PelneMex.SingleRegister("68", true, false, "", "JITT_PCNT_OPT_3", "JITT_PCNT_OPT_2", "JITT_PCNT_OPT_1", "JITT_PCNT_OPT_0", "JITT_PERIOD_1", "JITT_PERIOD_0", "", "JITT_TEST_START");
+            // JITT_NUM is numbered 8 down to 1 instead of 7 down to 0, so the name suffix is one
+            // higher than the bit position.
             m_dicReg["69"] = new PelneMex.SingleRegister("69", true, false, "", "JITT_NUM_8", "JITT_NUM_7", "JITT_NUM_6", "JITT_NUM_5", "JITT_NUM_4", "JITT_NUM_3", "JITT_NUM_2", "JITT_NUM_1");
             // Register AA names only its lowest bit, and that name is "0".
             m_dicReg["AA"] = new PelneMex.SingleRegister("AA", true, false, "", "", "", "", "", "", "", "", "0");
